@@ -253,11 +253,11 @@ public class SF_EDM_V1_00 {
             this.InternalState1 = this.InternalState;
             // A Reset edge in the same cycle as an S_OutControl edge, without S_StartReset,
             // latches 49425. This check overrides the line above.
-            this.InternalState = ACTF.__ACTF((((this.Q_R_TRIG_Reset & this.Q_R_TRIG_OutControl ? 1 : 0) & ((this.Internal_S_StartReset ? 1 : 0) ^ 1)) != 0), 49425, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & this.Q_R_TRIG_OutControl & !this.Internal_S_StartReset, 49425, this.InternalState1);
             this.InternalState1 = this.InternalState;
             // Reset high without a new edge, and without S_StartReset, latches 49153. A reset has
             // to be a fresh rising edge.
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & ((this.Internal_S_StartReset ? 1 : 0) ^ 1)) != 0), 49153, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & !this.Internal_S_StartReset, 49153, this.InternalState1);
         }
         else if (49425 == this.InternalState) {
             // Fault states like this hold while Reset stays high and fall back only when it is
@@ -274,11 +274,11 @@ public class SF_EDM_V1_00 {
             // The command is high but a feedback contact is low before switching. EDM1 low gives
             // 49168, EDM2 low gives 49184, and both low give 49200. The both-low check runs last,
             // so it overrides the single ones.
-            this.InternalState = ACTF.__ACTF((((this.Internal_S_OutControl ? 1 : 0) & ((this.Internal_S_EDM1 ? 1 : 0) ^ 1)) != 0), 49168, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Internal_S_OutControl & !this.Internal_S_EDM1, 49168, this.InternalState1);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Internal_S_OutControl ? 1 : 0) & ((this.Internal_S_EDM2 ? 1 : 0) ^ 1)) != 0), 49184, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Internal_S_OutControl & !this.Internal_S_EDM2, 49184, this.InternalState1);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Internal_S_OutControl ? 1 : 0) & ((this.Internal_S_EDM1 ? 1 : 0) ^ 1) & ((this.Internal_S_EDM2 ? 1 : 0) ^ 1)) != 0), 49200, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Internal_S_OutControl & !this.Internal_S_EDM1 & !this.Internal_S_EDM2, 49200, this.InternalState1);
         }
         else if (49168 == this.InternalState) {
             // A fault is left only by a Reset edge while both feedback contacts are high, back to
@@ -288,17 +288,17 @@ public class SF_EDM_V1_00 {
             // Reset held without an edge while both contacts are high, or a Reset edge together
             // with a feedback edge, moves to the matching sub-state. That sub-state then waits for
             // Reset to be released.
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & (this.Internal_S_EDM1 & this.Internal_S_EDM2 ? 1 : 0) | (this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1 ? 1 : 0)) != 0), 49169, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2 | this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1, 49169, this.InternalState1);
         }
         else if (49184 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2, 32784, 49184);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & (this.Internal_S_EDM1 & this.Internal_S_EDM2 ? 1 : 0) | (this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM2 ? 1 : 0)) != 0), 49185, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2 | this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM2, 49185, this.InternalState1);
         }
         else if (49200 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2, 32784, 49200);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & (this.Internal_S_EDM1 & this.Internal_S_EDM2 ? 1 : 0) | (this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1 & this.Q_R_TRIG_EDM2 ? 1 : 0)) != 0), 49201, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2 | this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1 & this.Q_R_TRIG_EDM2, 49201, this.InternalState1);
         }
         else if (49169 == this.InternalState) {
             // This sub-state returns to its base fault, not to 32784, once Reset drops. A clean
@@ -314,17 +314,17 @@ public class SF_EDM_V1_00 {
         else if (49216 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2, 32784, 49216);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & (this.Internal_S_EDM1 & this.Internal_S_EDM2 ? 1 : 0) | (this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1 ? 1 : 0)) != 0), 49217, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2 | this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1, 49217, this.InternalState1);
         }
         else if (49232 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2, 32784, 49232);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & (this.Internal_S_EDM1 & this.Internal_S_EDM2 ? 1 : 0) | (this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM2 ? 1 : 0)) != 0), 49233, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2 | this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM2, 49233, this.InternalState1);
         }
         else if (49248 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2, 32784, 49248);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1) & (this.Internal_S_EDM1 & this.Internal_S_EDM2 ? 1 : 0) | (this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1 & this.Q_R_TRIG_EDM2 ? 1 : 0)) != 0), 49249, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset & this.Internal_S_EDM1 & this.Internal_S_EDM2 | this.Q_R_TRIG_Reset & this.Q_R_TRIG_EDM1 & this.Q_R_TRIG_EDM2, 49249, this.InternalState1);
         }
         else if (49217 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Reset, 49217, 49216);
@@ -337,20 +337,20 @@ public class SF_EDM_V1_00 {
         }
         else if (49264 == this.InternalState) {
             // Here the Reset edge must not coincide with a rising edge of either feedback contact.
-            this.InternalState = ACTF.__ACTF((((this.Q_R_TRIG_Reset ? 1 : 0) & ((this.Q_R_TRIG_EDM1 ? 1 : 0) ^ 1) & ((this.Q_R_TRIG_EDM2 ? 1 : 0) ^ 1)) != 0), 32784, 49264);
+            this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & !this.Q_R_TRIG_EDM1 & !this.Q_R_TRIG_EDM2, 32784, 49264);
             this.InternalState1 = this.InternalState;
             // Reset held without an edge moves to the sub-state that waits for release.
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1)) != 0), 49265, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset, 49265, this.InternalState1);
         }
         else if (49280 == this.InternalState) {
-            this.InternalState = ACTF.__ACTF((((this.Q_R_TRIG_Reset ? 1 : 0) & ((this.Q_R_TRIG_EDM1 ? 1 : 0) ^ 1) & ((this.Q_R_TRIG_EDM2 ? 1 : 0) ^ 1)) != 0), 32784, 49280);
+            this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & !this.Q_R_TRIG_EDM1 & !this.Q_R_TRIG_EDM2, 32784, 49280);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1)) != 0), 49281, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset, 49281, this.InternalState1);
         }
         else if (49296 == this.InternalState) {
-            this.InternalState = ACTF.__ACTF((((this.Q_R_TRIG_Reset ? 1 : 0) & ((this.Q_R_TRIG_EDM1 ? 1 : 0) ^ 1) & ((this.Q_R_TRIG_EDM2 ? 1 : 0) ^ 1)) != 0), 32784, 49296);
+            this.InternalState = ACTF.__ACTF(this.Q_R_TRIG_Reset & !this.Q_R_TRIG_EDM1 & !this.Q_R_TRIG_EDM2, 32784, 49296);
             this.InternalState1 = this.InternalState;
-            this.InternalState = ACTF.__ACTF((((this.Reset ? 1 : 0) & ((this.Q_R_TRIG_Reset ? 1 : 0) ^ 1)) != 0), 49297, this.InternalState1);
+            this.InternalState = ACTF.__ACTF(this.Reset & !this.Q_R_TRIG_Reset, 49297, this.InternalState1);
         }
         else if (49265 == this.InternalState) {
             this.InternalState = ACTF.__ACTF(this.Reset, 49265, 49264);
@@ -377,11 +377,11 @@ public class SF_EDM_V1_00 {
         this.InternalState1 = this.InternalState;
         // After MonitoringTime in 32784, a feedback contact that is still low latches 49216, 49232
         // or 49248. The both-low check is last and wins.
-        this.InternalState = ACTF.__ACTF((((this.Q_TON_8010 ? 1 : 0) & ((this.Internal_S_EDM1 ? 1 : 0) ^ 1)) != 0), 49216, this.InternalState1);
+        this.InternalState = ACTF.__ACTF(this.Q_TON_8010 & !this.Internal_S_EDM1, 49216, this.InternalState1);
         this.InternalState1 = this.InternalState;
-        this.InternalState = ACTF.__ACTF((((this.Q_TON_8010 ? 1 : 0) & ((this.Internal_S_EDM2 ? 1 : 0) ^ 1)) != 0), 49232, this.InternalState1);
+        this.InternalState = ACTF.__ACTF(this.Q_TON_8010 & !this.Internal_S_EDM2, 49232, this.InternalState1);
         this.InternalState1 = this.InternalState;
-        this.InternalState = ACTF.__ACTF((((this.Q_TON_8010 ? 1 : 0) & ((this.Internal_S_EDM1 ? 1 : 0) ^ 1) & ((this.Internal_S_EDM2 ? 1 : 0) ^ 1)) != 0), 49248, this.InternalState1);
+        this.InternalState = ACTF.__ACTF(this.Q_TON_8010 & !this.Internal_S_EDM1 & !this.Internal_S_EDM2, 49248, this.InternalState1);
         // The timer input is taken from the state after the switch, ORed with the stored flag.
         this.TON_8000.IN = 32768 == this.InternalState | this.InternalState8000AcitveStore;
         this.TON_8000.PT = this.MonitoringTime;
